@@ -414,7 +414,7 @@ namespace SmileUI
             titlegraphics.DrawImage(ImageTopLeft1, ImageTopLeft.Width, 0);
             titlegraphics.FillRectangle(new TextureBrush(ImageTopCenter), ImageTopLeft.Width + ImageTopLeft1.Width, 0, this.Width - ImageTopRight.Width - ImageTopRight1.Width - ImageTopLeft.Width + ImageTopLeft1.Width, this.ImageTopCenter.Height);
             titlegraphics.DrawImage(ImageTopRight1, this.Width - ImageTopRight.Width - ImageTopRight1.Width, 0);
-            g.DrawImage(ImageTopRight, this.Width - ImageTopRight.Width, 0);
+            titlegraphics.DrawImage(ImageTopRight, this.Width - ImageTopRight.Width, 0);
             // Centres a 16x16 icon inside the title height past the border. With title height 30
             // and BoardWidth 3: (30 - 16 - 3) / 2 + 3 = 8, so the icon sits at (8, 8).
             titlegraphics.DrawIcon(this.Icon, new Rectangle((ImageTopCenter.Height - 16 - BoardWidth) / 2 + BoardWidth, (ImageTopCenter.Height - 16 - BoardWidth) / 2 + BoardWidth, 16, 16));
@@ -504,7 +504,7 @@ namespace SmileUI
             // The form's BackColor equals its TransparencyKey, so any pixel left unpainted shows
             // straight through the window. This white fill is what makes the interior opaque
             // between the four border strips.
-            g.FillRectangle(new SolidBrush(Color.White), ImageCenterLeft.Width, ImageTopCenter.Height, this.Width - ImageCenterRight.Width - ImageCenterLeft.Width, this.Height - ImageBottomCenter.Width - ImageTopCenter.Height);
+            g.FillRectangle(new SolidBrush(Color.White), ImageCenterLeft.Width, ImageTopCenter.Height, this.Width - ImageCenterRight.Width - ImageCenterLeft.Width, this.Height - ImageBottomCenter.Height - ImageTopCenter.Height);
 
 
 
@@ -905,6 +905,9 @@ namespace SmileUI
                     DrawUI(this.CreateGraphics());
                 }
                 else return;//未修改大小和位置就return;
+                // A live move or a resize shows the form at MoveOpacity; MouseUp restores it.
+                if (this.MouseDownSign != MDSign.Title || MoveShow)
+                    Opacity = MoveOpacity;
                 // Raised on the first move after each press, for title drags as well as resizes,
                 // with null EventArgs.
                 EventHandler eventhander = (EventHandler)Events[_ReSizeBegin];//触发窗体大小改变事件

@@ -858,8 +858,9 @@ namespace SmileUI
             if (mouseDown)
             {
                 // MouseDownSign is set only while no button is held, so it stays fixed for the
-                // whole drag and the edge being dragged cannot switch mid-gesture.
-                switch (MouseDownSign)
+                // whole drag and the edge being dragged cannot switch mid-gesture. With
+                // AllowChangeSize false an edge or corner press acts as Default; the title still moves.
+                switch (MouseDownSign == MDSign.Title || AllowChangeSize ? MouseDownSign : MDSign.Default)
                 {
                     case MDSign.Title:
                         if (MoveShow == false)
@@ -933,6 +934,10 @@ namespace SmileUI
                     default:
                         return;
                 }
+
+                // A live move or a resize shows the form at MoveOpacity; MouseUp restores it.
+                if (MouseDownSign != MDSign.Title || MoveShow)
+                    this.Opacity = MoveOpacity;
 
                 EventHandler evh = (EventHandler)Events[_ReSizeBegin];
 
