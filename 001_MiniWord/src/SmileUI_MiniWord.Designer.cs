@@ -190,12 +190,15 @@ namespace MiniWord
 
         protected override void OnPaintBackground(PaintEventArgs e)
         {
+            // The shift is undone afterwards: Mono hands the same Graphics on to Paint.
+            System.Drawing.Drawing2D.GraphicsState state = e.Graphics.Save();
             e.Graphics.TranslateTransform(0, 28);
 
             Rectangle clientRec = new Rectangle(e.ClipRectangle.Left, e.ClipRectangle.Top + 28,
                 e.ClipRectangle.Width, e.ClipRectangle.Height - 28);
             PaintEventArgs ee = new PaintEventArgs(e.Graphics, clientRec);
             base.OnPaintBackground(ee);
+            e.Graphics.Restore(state);
         }
 
         private void UIForm_Paint(object sender, PaintEventArgs e)
