@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -16,15 +17,18 @@ namespace SmileUI
             this.StartPosition = FormStartPosition.Manual;
             this.ShowInTaskbar = false;
             this.TopMost = true;
-            // Only the outline is drawn; the key colour lets the inside show through.
-            this.BackColor = Color.Magenta;
-            this.TransparencyKey = Color.Magenta;
+            this.BackColor = Color.Gray;
         }
 
-        protected override void OnPaint(PaintEventArgs e)
+        /// <summary>
+        /// Keeps only a two-pixel frame of the window, so what lies under the outline shows through.
+        /// </summary>
+        protected override void OnSizeChanged(EventArgs e)
         {
-            base.OnPaint(e);
-            e.Graphics.DrawRectangle(Pens.Gray, 0, 0, this.Width - 1, this.Height - 1);
+            base.OnSizeChanged(e);
+            Region outline = new Region(new Rectangle(Point.Empty, this.Size));
+            outline.Exclude(new Rectangle(2, 2, this.Width - 4, this.Height - 4));
+            this.Region = outline;
         }
     }
 }
