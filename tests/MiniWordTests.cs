@@ -124,6 +124,10 @@ namespace Tests
             Toolbar(main, 2);
             Toolbar(main, 3);
             Assert.Equal(new[] { "AddWord", "Sound", "Search" }, raised);
+            Mouse(main, "MouseMove", main.Width - 17, 36, MouseButtons.None);
+            Mouse(main, "MouseDown", main.Width - 17, 36);
+            Mouse(main, "MouseUp", main.Width - 45, 36);
+            Assert.Equal(3, raised.Count);
             Toolbar(main, 0);
             Assert.Equal("beta", Mini(main).Text);
 
