@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -58,6 +59,28 @@ namespace Tests
             typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11")
                 .GetField("MouseState", BindingFlags.NonPublic | BindingFlags.Static)
                 .SetValue(null, held ? MouseButtons.Left : MouseButtons.None);
+        }
+
+        /// <summary>
+        /// Runs an action and tells whether a message box opened during it; one that opens is closed.
+        /// </summary>
+        public static bool ShowsMessageBox(Action action)
+        {
+            bool shown = false;
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        shown = true;
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return shown;
         }
 
         public static T Field<T>(object o, string name)

@@ -33,6 +33,7 @@ namespace Tests
                 Assert.Equal(Colour(f.ImageCenterRight), bmp.GetPixel(298, 100));
                 Assert.Equal(Colour(f.ImageBottomCenter), bmp.GetPixel(150, 198));
                 Assert.Equal(Colour(f.ImageLeftBottom), bmp.GetPixel(1, 198));
+                Assert.Equal(Colour(f.ImageBottomLeft), bmp.GetPixel(10, 198));
                 Assert.Equal(Colour(f.ImageRightBottom), bmp.GetPixel(298, 198));
                 Assert.Equal(Colour(f.ImageSystemClose), bmp.GetPixel(280, 15));
                 Assert.Equal(Colour(f.ImageSystemMax), bmp.GetPixel(250, 15));
@@ -234,9 +235,10 @@ namespace Tests
                 f.ReSizeBegin += delegate { begins++; };
                 f.ReSizeEnd += delegate { ends++; };
                 f.MoveOpacity = 0.5;
+                f.Controls.Add(new DataGridView());
                 Mouse(f, "MouseMove", 298, 100, MouseButtons.None);
                 Mouse(f, "MouseDown", 298, 100);
-                Mouse(f, "MouseMove", 310, 100);
+                Assert.False(ShowsMessageBox(() => Mouse(f, "MouseMove", 310, 100)));
                 Assert.Equal(0.5, f.Opacity, 2);
                 Mouse(f, "MouseMove", 320, 100);
                 Assert.Equal(1, begins);
@@ -284,8 +286,13 @@ namespace Tests
                 Assert.Equal(Colour(f.ImageTopRight), bmp.GetPixel(298, 25));
                 Assert.Equal(Colour(f.ImageSystemClose), bmp.GetPixel(280, 10));
                 Assert.Equal(Colour(f.ImageBottomCenter), bmp.GetPixel(150, 198));
+                Assert.Equal(Colour(f.ImageBottomLeft), bmp.GetPixel(10, 198));
                 Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(150, 100).ToArgb());
                 Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(150, 194).ToArgb());
+                // The title strip stops at the right-hand pieces: a clear corner image shows nothing behind it.
+                f.ImageTopRight = new Bitmap(8, 30);
+                Assert.Equal(0, Paint(f).GetPixel(298, 25).A);
+                f.ImageTopRight = null;
                 f.MinimumSize = new Size(10, 5);
                 Assert.Equal(new Size(64, 30), f.MinimumSize);
 
@@ -304,10 +311,11 @@ namespace Tests
                 f.ReSizeEnd += delegate { ends++; };
                 f.MoveShow = true;
                 f.MoveOpacity = 0.5;
+                f.Controls.Add(new DataGridView());
                 start = f.Location;
                 Mouse(f, "MouseMove", 100, 15, MouseButtons.None);
                 Mouse(f, "MouseDown", 100, 15);
-                Mouse(f, "MouseMove", 110, 25);
+                Assert.False(ShowsMessageBox(() => Mouse(f, "MouseMove", 110, 25)));
                 Assert.Equal(new Point(start.X + 10, start.Y + 10), f.Location);
                 Assert.Equal(0.5, f.Opacity, 2);
                 Mouse(f, "MouseUp", 100, 15);
@@ -337,6 +345,9 @@ namespace Tests
             using (SmileButton b = new SmileButton())
             {
                 Assert.Same(b.ImageMouseNormal, b.Image);
+                Bitmap normal = new Bitmap(80, 30);
+                b.ImageMouseNormal = normal;
+                Assert.Same(normal, b.Image);
                 Call(b, "OnMouseEnter", EventArgs.Empty);
                 Assert.Same(b.ImageMouseOn, b.Image);
                 Mouse(b, "MouseDown", 10, 10);

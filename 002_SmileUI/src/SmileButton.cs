@@ -109,6 +109,9 @@ namespace SmileUI
             get { return _MouseNormal; }
             set
             {
+                // A button in its normal state shows the new picture at once.
+                if (Image == _MouseNormal)
+                    Image = value;
                 _MouseNormal = value;
                 Invalidate();
             }
@@ -202,13 +205,16 @@ namespace SmileUI
         /// <param name="e"></param>
         private void SmileButton_Paint(object sender, PaintEventArgs e)
         {
-            StringFormat format = new StringFormat();
-            format.Alignment = StringAlignment.Center;
-            format.LineAlignment = StringAlignment.Center;
-            e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
-            // The text box starts 3 pixels down and is 3 shorter, so centred text sits 1.5 pixels
-            // below the middle. For Height 30 its centre is at 16.5, not 15.
-            e.Graphics.DrawString(Text, TextFont, new SolidBrush(TextColor), new RectangleF(0, 3, Width, Height - 3), format);
+            using (StringFormat format = new StringFormat())
+            using (SolidBrush brush = new SolidBrush(TextColor))
+            {
+                format.Alignment = StringAlignment.Center;
+                format.LineAlignment = StringAlignment.Center;
+                e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
+                // The text box starts 3 pixels down and is 3 shorter, so centred text sits 1.5 pixels
+                // below the middle. For Height 30 its centre is at 16.5, not 15.
+                e.Graphics.DrawString(Text, TextFont, brush, new RectangleF(0, 3, Width, Height - 3), format);
+            }
         }
         #endregion 
         

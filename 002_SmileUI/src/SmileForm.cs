@@ -412,7 +412,8 @@ namespace SmileUI
             titlegraphics.Clear(Color.FromArgb(0, 0, 0, 0));
             titlegraphics.DrawImage(ImageTopLeft, 0, 0);
             titlegraphics.DrawImage(ImageTopLeft1, ImageTopLeft.Width, 0);
-            titlegraphics.FillRectangle(new TextureBrush(ImageTopCenter), ImageTopLeft.Width + ImageTopLeft1.Width, 0, this.Width - ImageTopRight.Width - ImageTopRight1.Width - ImageTopLeft.Width + ImageTopLeft1.Width, this.ImageTopCenter.Height);
+            using (TextureBrush tc = new TextureBrush(ImageTopCenter))
+                titlegraphics.FillRectangle(tc, ImageTopLeft.Width + ImageTopLeft1.Width, 0, this.Width - ImageTopRight.Width - ImageTopRight1.Width - ImageTopLeft.Width - ImageTopLeft1.Width, this.ImageTopCenter.Height);
             titlegraphics.DrawImage(ImageTopRight1, this.Width - ImageTopRight.Width - ImageTopRight1.Width, 0);
             titlegraphics.DrawImage(ImageTopRight, this.Width - ImageTopRight.Width, 0);
             // Centres a 16x16 icon inside the title height past the border. With title height 30
@@ -483,28 +484,36 @@ namespace SmileUI
             }
             titlegraphics.Save();
             g.DrawImage(image, 0, 0);
+            titlegraphics.Dispose();
+            image.Dispose();
+            tcr.Dispose();
 
 
 
 
 
-            g.FillRectangle(new TextureBrush(ImageCenterLeft), 0, ImageTopLeft.Height, ImageCenterLeft.Width, this.Height - ImageTopLeft.Height - ImageBottomLeft.Height);
+            using (TextureBrush tl = new TextureBrush(ImageCenterLeft))
+                g.FillRectangle(tl, 0, ImageTopLeft.Height, ImageCenterLeft.Width, this.Height - ImageTopLeft.Height - ImageBottomLeft.Height);
             TextureBrush tb = (new TextureBrush(ImageCenterRight));
             // Moves the texture origin to the strip's top-left corner, so tiling starts at the
             // strip edge rather than at the form origin.
             tb.TranslateTransform(this.Width - ImageCenterRight.Width, ImageTopRight.Height);
             g.FillRectangle(tb, this.Width - ImageCenterRight.Width, ImageTopRight.Height, ImageCenterRight.Width, this.Height - ImageTopRight.Height - ImageBottomRight.Height);
+            tb.Dispose();
             g.DrawImage(ImageLeftBottom, 0, this.Height - ImageLeftBottom.Height);
             g.DrawImage(ImageBottomLeft, ImageLeftBottom.Width, this.Height - ImageBottomLeft.Height);
             TextureBrush tbrush = new TextureBrush(ImageBottomCenter);
-            tbrush.TranslateTransform(ImageBottomLeft.Width, this.Height - ImageBottomCenter.Height);
-            g.FillRectangle(tbrush, ImageBottomLeft.Width, this.Height - ImageBottomCenter.Height, this.Width - ImageBottomLeft.Width - ImageBottomRight.Width, ImageBottomCenter.Height);
+            // The bottom strip runs between the corner and bottom pieces on both sides.
+            tbrush.TranslateTransform(ImageLeftBottom.Width + ImageBottomLeft.Width, this.Height - ImageBottomCenter.Height);
+            g.FillRectangle(tbrush, ImageLeftBottom.Width + ImageBottomLeft.Width, this.Height - ImageBottomCenter.Height, this.Width - ImageLeftBottom.Width - ImageBottomLeft.Width - ImageBottomRight.Width - ImageRightBottom.Width, ImageBottomCenter.Height);
+            tbrush.Dispose();
             g.DrawImage(ImageRightBottom, this.Width - ImageRightBottom.Width, this.Height - ImageRightBottom.Height);
             g.DrawImage(ImageBottomRight, this.Width - ImageBottomRight.Width - ImageRightBottom.Width, this.Height - ImageBottomRight.Height);
             // The form's BackColor equals its TransparencyKey, so any pixel left unpainted shows
             // straight through the window. This white fill is what makes the interior opaque
             // between the four border strips.
-            g.FillRectangle(new SolidBrush(Color.White), ImageCenterLeft.Width, ImageTopCenter.Height, this.Width - ImageCenterRight.Width - ImageCenterLeft.Width, this.Height - ImageBottomCenter.Height - ImageTopCenter.Height);
+            using (SolidBrush white = new SolidBrush(Color.White))
+                g.FillRectangle(white, ImageCenterLeft.Width, ImageTopCenter.Height, this.Width - ImageCenterRight.Width - ImageCenterLeft.Width, this.Height - ImageBottomCenter.Height - ImageTopCenter.Height);
 
 
 
@@ -786,7 +795,7 @@ namespace SmileUI
                    PointInSystemButton(e.Location, SystemButtons.Max) ||
                    PointInSystemButton(e.Location, SystemButtons.Min))
             {
-                DrawUI(CreateGraphics());
+                using (Graphics g = CreateGraphics()) DrawUI(g);
                 mouseDownPoint = e.Location;
                 return;
                 //其他事件交给相应的处理方法
@@ -803,6 +812,7 @@ namespace SmileUI
             // each direction.
             if (mf.Visible == false && MoveShow == false && PointInTitle(e.Location))
             {
+                mf.Dispose();
                 mf = new MoveForm();
                 
                 mf.Size = new Size(Size.Width + 1, Size.Height + 1);
@@ -852,17 +862,17 @@ namespace SmileUI
                     // width 352.
                     this.Width = mouseDownSize.Width + e.Location.X - mouseDownPoint.X;
                     this.Height = mouseDownSize.Height + e.Location.Y - mouseDownPoint.Y;
-                    DrawUI(this.CreateGraphics());
+                    using (Graphics g = this.CreateGraphics()) DrawUI(g);
                 }
                 else if (this.MouseDownSign == MDSign.Bottom && this.AllowChangeSize)
                 {
                     this.Height = mouseDownSize.Height + e.Location.Y - mouseDownPoint.Y;
-                    DrawUI(this.CreateGraphics());
+                    using (Graphics g = this.CreateGraphics()) DrawUI(g);
                 }
                 else if (this.MouseDownSign == MDSign.Right && this.AllowChangeSize)
                 {
                     this.Width = mouseDownSize.Width + e.Location.X - mouseDownPoint.X;
-                    DrawUI(this.CreateGraphics());
+                    using (Graphics g = this.CreateGraphics()) DrawUI(g);
                 }
                 else if (this.MouseDownSign == MDSign.LeftTop && this.AllowChangeSize)
                 {
@@ -876,33 +886,33 @@ namespace SmileUI
                     this.Height = mouseDownSize.Height - (MousePosition.Y - mouseDownScreenPoint.Y);
 
 
-                    DrawUI(this.CreateGraphics());
+                    using (Graphics g = this.CreateGraphics()) DrawUI(g);
                 }
                 else if (this.MouseDownSign == MDSign.Left && this.AllowChangeSize)
                 {
                     this.Width = mouseDownSize.Width - (MousePosition.X - mouseDownScreenPoint.X);
                     this.Left = MousePosition.X - mouseDownPoint.X;
-                    DrawUI(this.CreateGraphics());
+                    using (Graphics g = this.CreateGraphics()) DrawUI(g);
                 }
                 else if (this.MouseDownSign == MDSign.Top && this.AllowChangeSize)
                 {
                     this.Top = MousePosition.Y - mouseDownPoint.Y;
                     this.Height = mouseDownSize.Height - (MousePosition.Y - mouseDownScreenPoint.Y);
-                    DrawUI(this.CreateGraphics());
+                    using (Graphics g = this.CreateGraphics()) DrawUI(g);
                 }
                 else if (this.MouseDownSign == MDSign.LeftBottom && this.AllowChangeSize)
                 {
                     this.Left = MousePosition.X - mouseDownPoint.X;
                     this.Width = mouseDownSize.Width - (MousePosition.X - mouseDownScreenPoint.X);
                     this.Height = mouseDownSize.Height + (MousePosition.Y - mouseDownScreenPoint.Y);
-                    DrawUI(this.CreateGraphics());
+                    using (Graphics g = this.CreateGraphics()) DrawUI(g);
                 }
                 else if (this.MouseDownSign == MDSign.RightTop && this.AllowChangeSize)
                 {
                     this.Top = MousePosition.Y - mouseDownPoint.Y;
                     this.Width = mouseDownSize.Width + (MousePosition.X - mouseDownScreenPoint.X);
                     this.Height = mouseDownSize.Height - (MousePosition.Y - mouseDownScreenPoint.Y);
-                    DrawUI(this.CreateGraphics());
+                    using (Graphics g = this.CreateGraphics()) DrawUI(g);
                 }
                 else return;//未修改大小和位置就return;
                 // A live move or a resize shows the form at MoveOpacity; MouseUp restores it.
@@ -919,7 +929,6 @@ namespace SmileUI
                         if (control.GetType() == typeof(DataGridView))
                         {
                             ((DataGridView)control).Invalidate();
-                            MessageBox.Show("welcome");
                         }
                 }
             }
@@ -980,7 +989,7 @@ namespace SmileUI
                 }
                 // Hover repaint happens only with neither the left nor the right button down.
                 if (MouseButtons != MouseButtons.Left && MouseButtons != MouseButtons.Right)//设置系统按钮背景
-                    DrawUI(CreateGraphics());
+                    using (Graphics g = CreateGraphics()) DrawUI(g);
             }
         }
 
@@ -1009,7 +1018,7 @@ namespace SmileUI
                     Text = text;
                 }
                 // Repainted after the toggle so the button shows its new state.
-                DrawUI(CreateGraphics());
+                using (Graphics g = CreateGraphics()) DrawUI(g);
             }
             else if (PointInSystemButton(e.Location, SystemButtons.Min) && PointInSystemButton(mouseDownPoint, SystemButtons.Min))
             {

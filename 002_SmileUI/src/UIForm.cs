@@ -563,11 +563,12 @@ namespace SmileUI
             gr.DrawImage(ImageTopLeft1, ImageTopLeft.Width, 0);
 
             //四边角落描绘铺展上去
-            gr.FillRectangle(new TextureBrush(ImageTopCenter),
-                ImageTopLeft.Width + ImageTopLeft1.Width,
-                0,
-                this.Width - ImageTopRight.Width - ImageTopRight1.Width - ImageTopLeft.Width + ImageTopLeft1.Width,
-                ImageTopCenter.Height);
+            using (TextureBrush tb = new TextureBrush(ImageTopCenter))
+                gr.FillRectangle(tb,
+                    ImageTopLeft.Width + ImageTopLeft1.Width,
+                    0,
+                    this.Width - ImageTopRight.Width - ImageTopRight1.Width - ImageTopLeft.Width - ImageTopLeft1.Width,
+                    ImageTopCenter.Height);
             //又临摹一遍
             gr.DrawImage(ImageTopRight1, this.Width - ImageTopRight.Width - ImageTopRight1.Width, 0);
             gr.DrawImage(ImageTopRight, this.Width - ImageTopRight.Width, 0);
@@ -654,14 +655,18 @@ namespace SmileUI
             gr.Save();
             //最后添加
             g.DrawImage(tmp, 0, 0);
+            gr.Dispose();
+            tmp.Dispose();
+            sb.Dispose();
 
             #region 扣住全背景边边角角的地方，然后最上一层一层描材料覆盖在背景和那张纸张上面。
             //控制窗体边界大小,左边，然后从头上第一个像素点开始平铺
-            g.FillRectangle(new TextureBrush(ImageCenterLeft),
-                0,
-                ImageTopLeft.Height,
-                ImageCenterLeft.Width,
-                this.Height - ImageTopLeft.Height - ImageBottomLeft.Height);
+            using (TextureBrush lb = new TextureBrush(ImageCenterLeft))
+                g.FillRectangle(lb,
+                    0,
+                    ImageTopLeft.Height,
+                    ImageCenterLeft.Width,
+                    this.Height - ImageTopLeft.Height - ImageBottomLeft.Height);
             //平铺右边边界
             TextureBrush TB = new TextureBrush(ImageCenterRight);
             // By default a texture brush tiles from the surface origin. Shifting it to the
@@ -674,6 +679,7 @@ namespace SmileUI
                 ImageTopRight.Height,
                 ImageCenterRight.Width,
                 this.Height - ImageTopRight.Height - ImageBottomRight.Height);
+            TB.Dispose();
 
 
             //螺丝贴在左下角
@@ -686,13 +692,15 @@ namespace SmileUI
             //中心部分贴边框
             TextureBrush KB = new TextureBrush(ImageBottomCenter);
             // The tiling is aligned the same way here so the bottom pattern starts at the
-            // rectangle's top-left corner rather than at (0, 0).
-            KB.TranslateTransform(ImageBottomLeft.Width, this.Height - ImageBottomCenter.Height);
+            // rectangle's top-left corner rather than at (0, 0). The strip runs between the
+            // corner and bottom pieces on both sides.
+            KB.TranslateTransform(ImageLeftBottom.Width + ImageBottomLeft.Width, this.Height - ImageBottomCenter.Height);
             g.FillRectangle(KB,
-                ImageBottomLeft.Width, this.Height - ImageBottomCenter.Height,
-                this.Width - ImageBottomLeft.Width - ImageBottomRight.Width,
+                ImageLeftBottom.Width + ImageBottomLeft.Width, this.Height - ImageBottomCenter.Height,
+                this.Width - ImageLeftBottom.Width - ImageBottomLeft.Width - ImageBottomRight.Width - ImageRightBottom.Width,
                 ImageBottomCenter.Height
                 );
+            KB.Dispose();
             //右下角那个45度底角
             g.DrawImage(ImageRightBottom, this.Width - ImageRightBottom.Width, this.Height - ImageRightBottom.Height);
             g.DrawImage(ImageBottomRight, this.Width - ImageBottomRight.Width - ImageRightBottom.Width, this.Height - ImageBottomRight.Height);
@@ -726,7 +734,7 @@ namespace SmileUI
                 // The pressed image is drawn at once because a mouse press raises no Paint. The
                 // press point is recorded so MouseUp can match it. mouseDown stays false, so no
                 // move or resize starts.
-                UI_Paint(this.CreateGraphics());
+                using (Graphics g = this.CreateGraphics()) UI_Paint(g);
                 mouseDownPoint = e.Location;
                 return;
             }
@@ -744,6 +752,7 @@ namespace SmileUI
                 MoveShow == false &&
                 this.PointInTitle(e.Location))
             {
+                mf.Dispose();
                 mf = new MoveForm();
                 mf.Size = new Size(this.Size.Width + 1, this.Size.Height + 1);
                 mf.Location = this.Location;
@@ -782,6 +791,7 @@ namespace SmileUI
                     string str = Text;
                     Text = "";
                     this.WindowState = FormWindowState.Maximized;
+                    this.最大化ToolStripMenuItem.Text = "还原";
                     Text = str;
                 }
                 //如果此时窗口状态是最大化的话
@@ -790,11 +800,12 @@ namespace SmileUI
                     string str = Text;
                     Text = "";
                     this.WindowState = FormWindowState.Normal;
+                    this.最大化ToolStripMenuItem.Text = "最大化";
                     Text = str;
                 }
                 // The frame is repainted straight away so the Max button and the strip match the
                 // new size.
-                UI_Paint(this.CreateGraphics());
+                using (Graphics g = this.CreateGraphics()) UI_Paint(g);
                 return;
             }
             //如果是点击窗口最小化
@@ -884,17 +895,17 @@ namespace SmileUI
                         this.Width = mouseDownSize.Width + e.Location.X - mouseDownPoint.X;
                         //高度
                         this.Height = mouseDownSize.Height + e.Location.Y - mouseDownPoint.Y;
-                        UI_Paint(this.CreateGraphics());
+                        using (Graphics g = this.CreateGraphics()) UI_Paint(g);
                         break;
                     case MDSign.Bottom://鼠标在窗体下边
                         //设置高度，用于鼠标下侧拉伸
                         this.Height = mouseDownSize.Height + e.Location.Y - mouseDownPoint.Y;
-                        UI_Paint(this.CreateGraphics());
+                        using (Graphics g = this.CreateGraphics()) UI_Paint(g);
                         break;
                     case MDSign.Right:
                         //设置宽度，用于鼠标右侧拉伸
                         this.Width = mouseDownSize.Width + e.Location.X - mouseDownPoint.X;
-                        UI_Paint(this.CreateGraphics());
+                        using (Graphics g = this.CreateGraphics()) UI_Paint(g);
                         break;
                     case MDSign.LeftTop:
                         //窗体右下角触底
@@ -904,30 +915,30 @@ namespace SmileUI
                         this.Width = mouseDownSize.Width - (Control.MousePosition.X - mouseDownScreenPoint.X);
                         this.Height = mouseDownSize.Height - (MousePosition.Y - mouseDownScreenPoint.Y);
 
-                        UI_Paint(this.CreateGraphics());
+                        using (Graphics g = this.CreateGraphics()) UI_Paint(g);
                         break;
                     case MDSign.Left:
                         this.Width = mouseDownSize.Width - (Control.MousePosition.X - mouseDownScreenPoint.X);
                         this.Left = Control.MousePosition.X - mouseDownPoint.X;
-                        UI_Paint(this.CreateGraphics());
+                        using (Graphics g = this.CreateGraphics()) UI_Paint(g);
                         break;
                     case MDSign.Top:
                         this.Top = Control.MousePosition.Y - mouseDownPoint.Y;
                         this.Height = mouseDownSize.Height - (Control.MousePosition.Y - mouseDownScreenPoint.Y);
-                        UI_Paint(this.CreateGraphics());
+                        using (Graphics g = this.CreateGraphics()) UI_Paint(g);
                         break;
                     case MDSign.LeftBottom:
                         this.Left = Control.MousePosition.X - mouseDownPoint.X;
                         this.Width = mouseDownSize.Width - (Control.MousePosition.X - mouseDownScreenPoint.X);
                         this.Height = mouseDownSize.Height + (Control.MousePosition.Y - mouseDownScreenPoint.Y);
-                        UI_Paint(this.CreateGraphics());
+                        using (Graphics g = this.CreateGraphics()) UI_Paint(g);
 
                         break;
                     case MDSign.RightTop:
                         this.Top = Control.MousePosition.Y - mouseDownPoint.Y;
                         this.Width = mouseDownSize.Width + Control.MousePosition.X - mouseDownScreenPoint.X;
                         this.Height = mouseDownSize.Height - (Control.MousePosition.Y - mouseDownScreenPoint.Y);
-                        UI_Paint(this.CreateGraphics());
+                        using (Graphics g = this.CreateGraphics()) UI_Paint(g);
                         break;
                     // A press with the Default sign moves and resizes nothing and never raises
                     // ReSizeBegin.
@@ -953,8 +964,6 @@ namespace SmileUI
                         if (ctr.GetType() == typeof(DataGridView))
                         {
                             ((DataGridView)ctr).Invalidate();
-
-                            MessageBox.Show("welcome");
                         }
                     }
                 }
@@ -1027,7 +1036,7 @@ namespace SmileUI
                 if (MouseButtons != MouseButtons.Left &&  //鼠标左右按钮都没有按下
                      MouseButtons != MouseButtons.Right)
                 {
-                    UI_Paint(this.CreateGraphics());
+                    using (Graphics g = this.CreateGraphics()) UI_Paint(g);
                 }
             }
             #endregion
@@ -1141,7 +1150,8 @@ namespace SmileUI
         #region 弹窗
         private void 最大化ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // The direction of the toggle depends only on this item's caption, not on WindowState.
+            // The direction of the toggle depends only on this item's caption, not on WindowState;
+            // the Max button and the title double-click keep the caption in step.
             if (this.最大化ToolStripMenuItem.Text == "最大化")
             {
                 this.WindowState = FormWindowState.Maximized;
@@ -1175,6 +1185,7 @@ namespace SmileUI
                     string str = Text;
                     Text = "";
                     this.WindowState = FormWindowState.Maximized;
+                    this.最大化ToolStripMenuItem.Text = "还原";
                     Text = str;
                 }
                 else
@@ -1182,6 +1193,7 @@ namespace SmileUI
                     string str = Text;
                     Text = "";
                     this.WindowState = FormWindowState.Normal;
+                    this.最大化ToolStripMenuItem.Text = "最大化";
                     Text = str;
                 }
         }
@@ -1316,7 +1328,7 @@ namespace SmileUI
         {
             // Repainting on leave drops the hover image, because paint reads the live cursor
             // position.
-            UI_Paint(this.CreateGraphics());
+            using (Graphics g = this.CreateGraphics()) UI_Paint(g);
         }
     }
 }
