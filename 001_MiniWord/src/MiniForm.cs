@@ -174,7 +174,7 @@ namespace MiniWord
             {
                 screenDc = GetDC(IntPtr.Zero);
                 memDc = CreateCompatibleDC(screenDc);
-                hBitmap = bmp.GetHbitmap(Color.Black);
+                hBitmap = bmp.GetHbitmap(Color.FromArgb(0));
                 oldBits = SelectObject(memDc, hBitmap);
                 UpdateLayeredWindow(
                          this.Handle, //IntPtr一个handle to使用的分层窗口在其中，窗口需要 注册一个 分层窗口 在创建函数
@@ -195,11 +195,12 @@ namespace MiniWord
             }
             finally
             {
-                // Runs even if a call above throws. It frees the GDI bitmap and memory DC and
-                // releases the screen DC taken by GetDC.
+                // Runs even if a call above throws. It frees the GDI bitmap and memory DC,
+                // releases the screen DC taken by GetDC and disposes the rendered image.
                 DeleteObject(hBitmap);
                 DeleteDC(memDc);
                 ReleaseDC(IntPtr.Zero, screenDc);
+                bmp.Dispose();
             }
 		}
         protected override void OnLoad(EventArgs e) 
@@ -226,7 +227,7 @@ namespace MiniWord
             {
                 screenDc = GetDC(IntPtr.Zero);
                 memDc = CreateCompatibleDC(screenDc);
-                hBitmap = bmp.GetHbitmap(Color.Black);
+                hBitmap = bmp.GetHbitmap(Color.FromArgb(0));
                 oldBits = SelectObject(memDc, hBitmap);
                 UpdateLayeredWindow(
                          this.Handle, //IntPtr一个handle to使用的分层窗口在其中，窗口需要 注册一个 分层窗口 在创建函数
@@ -248,6 +249,7 @@ namespace MiniWord
                 DeleteObject(hBitmap);
                 DeleteDC(memDc);
                 ReleaseDC(IntPtr.Zero, screenDc);
+                bmp.Dispose();
             }
             WindowState = FormWindowState.Minimized;
             WindowState = FormWindowState.Normal;
@@ -258,7 +260,8 @@ namespace MiniWord
 		{
 			TextShadow ts=new TextShadow();
 			ts.Radius=3;
-            return ts.DrawImage(this.CreateGraphics(), text, TextFont, TextBrush, ShadowDistancce, StringFormat.GenericDefault);
+            using (Graphics g = this.CreateGraphics())
+                return ts.DrawImage(g, text, TextFont, TextBrush, ShadowDistancce, StringFormat.GenericDefault);
 		}
 
         bool mouseDown = false;

@@ -223,7 +223,8 @@ namespace MiniWord
             graphic.Clear(System.Drawing.Color.FromArgb(0, 0, 0, 0));
             graphic.DrawImage(ImageTopLeft, 0, 0);
             graphic.DrawImage(ImageTopLeft1, ImageTopLeft.Width, 0);
-            graphic.FillRectangle(new TextureBrush(ImageTopCenter), ImageTopLeft.Width + ImageTopLeft1.Width, 0, Width - ImageTopRight.Width - ImageTopRight1.Width - ImageTopLeft.Width + ImageTopLeft1.Width, ImageTopCenter.Height);
+            using (TextureBrush topBrush = new TextureBrush(ImageTopCenter))
+                graphic.FillRectangle(topBrush, ImageTopLeft.Width + ImageTopLeft1.Width, 0, Width - ImageTopRight.Width - ImageTopRight1.Width - ImageTopLeft.Width - ImageTopLeft1.Width, ImageTopCenter.Height);
             graphic.DrawImage(ImageTopRight1, Width - ImageTopRight.Width - ImageTopRight1.Width, 0);
             graphic.DrawImage(ImageTopRight, Width - ImageTopRight.Width, 0);
             if (this.ShowIcon)
@@ -323,26 +324,32 @@ namespace MiniWord
 
             graphic.Save();
             g.DrawImage(TopImage, 0, 0);
-            g.FillRectangle(
-                new TextureBrush(ImageCenterLeft), 0, this.ImageTopLeft.Height,
-                ImageCenterLeft.Width, Height - ImageTopLeft.Height - ImageBottomLeft.Height);
+            graphic.Dispose();
+            TopImage.Dispose();
+            b.Dispose();
+            using (TextureBrush leftBrush = new TextureBrush(ImageCenterLeft))
+                g.FillRectangle(
+                    leftBrush, 0, this.ImageTopLeft.Height,
+                    ImageCenterLeft.Width, Height - ImageTopLeft.Height - ImageBottomLeft.Height);
 
             TextureBrush textureBrush = new TextureBrush(ImageCenterRight);
             textureBrush.TranslateTransform(Width - ImageCenterRight.Width, ImageTopRight.Height);
             g.FillRectangle(
                 textureBrush, Width - ImageCenterRight.Width,
                 ImageTopRight.Height, ImageCenterRight.Width, Height - ImageTopRight.Height - ImageBottomRight.Height);
+            textureBrush.Dispose();
 
             g.DrawImage(ImageLeftBottom, 0, this.Height - ImageLeftBottom.Height);
             g.DrawImage(ImageBottomLeft, ImageLeftBottom.Width, this.Height - ImageBottomLeft.Height);
 
             TextureBrush textureBrush2 = new TextureBrush(ImageBottomCenter);
-            textureBrush2.TranslateTransform(ImageBottomLeft.Width, Height - ImageBottomCenter.Height);
+            textureBrush2.TranslateTransform(ImageLeftBottom.Width + ImageBottomLeft.Width, Height - ImageBottomCenter.Height);
 
             g.FillRectangle(
                 textureBrush2,
-                ImageBottomLeft.Width, Height - ImageBottomCenter.Height,
-                Width - ImageBottomLeft.Width - ImageBottomRight.Width, ImageBottomCenter.Height);
+                ImageLeftBottom.Width + ImageBottomLeft.Width, Height - ImageBottomCenter.Height,
+                Width - ImageLeftBottom.Width - ImageBottomLeft.Width - ImageBottomRight.Width - ImageRightBottom.Width, ImageBottomCenter.Height);
+            textureBrush2.Dispose();
 
             g.DrawImage(ImageRightBottom, Width - ImageRightBottom.Width, Height - ImageRightBottom.Height);
             g.DrawImage(ImageBottomRight, Width - ImageBottomRight.Width - ImageRightBottom.Width, Height - ImageBottomRight.Height);
@@ -368,12 +375,12 @@ namespace MiniWord
             }
             else if (PointInSystemButton(e.Location, SystemButtons.Close) || PointInSystemButton(e.Location, SystemButtons.Menu) || PointInSystemButton(e.Location, SystemButtons.Max) || PointInSystemButton(e.Location, SystemButtons.Min))
             {
-                UI_Paint(this.CreateGraphics());
+                using (Graphics g = this.CreateGraphics()) UI_Paint(g);
                 mouseDownPoint = e.Location;
             }
             else
             {
-                Menu_Paint(this.CreateGraphics());
+                using (Graphics g = this.CreateGraphics()) Menu_Paint(g);
                 mouseDownPoint = e.Location;
                 mouseDownScreenPoint = this.PointToScreen(e.Location);
                 mouseDownLocation = this.Location;
@@ -400,6 +407,7 @@ namespace MiniWord
                     string text = this.Text;
                     this.Text = "";
                     this.WindowState = FormWindowState.Maximized;
+                    最大化ToolStripMenuItem.Text = "还原";
                     this.Text = text;
                 }
                 else
@@ -407,9 +415,10 @@ namespace MiniWord
                     string text = this.Text;
                     this.Text = "";
                     this.WindowState = FormWindowState.Normal;
+                    最大化ToolStripMenuItem.Text = "最大化";
                     this.Text = text;
                 }
-                UI_Paint(this.CreateGraphics());
+                using (Graphics g = this.CreateGraphics()) UI_Paint(g);
             }
             else if (PointInSystemButton(e.Location, SystemButtons.Min) && PointInSystemButton(mouseDownPoint, SystemButtons.Min) && mouseDownSize.Equals(this.Size))
             {
@@ -498,17 +507,17 @@ namespace MiniWord
                 {
                     Width = mouseDownSize.Width + p.X - mouseDownPoint.X;
                     Height = mouseDownSize.Height + p.Y - mouseDownPoint.Y;
-                    UI_Paint(this.CreateGraphics());
+                    using (Graphics g = this.CreateGraphics()) UI_Paint(g);
                 }
                 else if (MouseDownSign == MDSign.Bottom && this.AllowChangeSize)
                 {
                     Height = mouseDownSize.Height + p.Y - mouseDownPoint.Y;
-                    UI_Paint(this.CreateGraphics());
+                    using (Graphics g = this.CreateGraphics()) UI_Paint(g);
                 }
                 else if (MouseDownSign == MDSign.Right && this.AllowChangeSize)
                 {
                     Width = mouseDownSize.Width + p.X - mouseDownPoint.X;
-                    UI_Paint(this.CreateGraphics());
+                    using (Graphics g = this.CreateGraphics()) UI_Paint(g);
                 }
                 else if (MouseDownSign == MDSign.LeftTop && this.AllowChangeSize)
                 {
@@ -516,33 +525,33 @@ namespace MiniWord
                     this.Top = Control.MousePosition.Y - mouseDownPoint.Y;
                     this.Width = mouseDownSize.Width - (Control.MousePosition.X - mouseDownScreenPoint.X);
                     this.Height = mouseDownSize.Height - (Control.MousePosition.Y - mouseDownScreenPoint.Y);
-                    UI_Paint(this.CreateGraphics());
+                    using (Graphics g = this.CreateGraphics()) UI_Paint(g);
                 }
                 else if (MouseDownSign == MDSign.Left && this.AllowChangeSize)
                 {
                     Width = mouseDownSize.Width - (Control.MousePosition.X - mouseDownScreenPoint.X);
                     Left = Control.MousePosition.X - mouseDownPoint.X;
-                    UI_Paint(this.CreateGraphics());
+                    using (Graphics g = this.CreateGraphics()) UI_Paint(g);
                 }
                 else if (MouseDownSign == MDSign.Top && this.AllowChangeSize)
                 {
                     Top = Control.MousePosition.Y - mouseDownPoint.Y;
                     Height = mouseDownSize.Height - (Control.MousePosition.Y - mouseDownScreenPoint.Y);
-                    UI_Paint(this.CreateGraphics());
+                    using (Graphics g = this.CreateGraphics()) UI_Paint(g);
                 }
                 else if (MouseDownSign == MDSign.LeftBottom && this.AllowChangeSize)
                 {
                     Left = Control.MousePosition.X - mouseDownPoint.X;
                     Width = mouseDownSize.Width - (Control.MousePosition.X - mouseDownScreenPoint.X);
                     Height = mouseDownSize.Height + (Control.MousePosition.Y - mouseDownScreenPoint.Y);
-                    UI_Paint(this.CreateGraphics());
+                    using (Graphics g = this.CreateGraphics()) UI_Paint(g);
                 }
                 else if (MouseDownSign == MDSign.RightTop && this.AllowChangeSize)
                 {
                     Top = Control.MousePosition.Y - mouseDownPoint.Y;
                     Width = mouseDownSize.Width + (Control.MousePosition.X - mouseDownScreenPoint.X);
                     Height = mouseDownSize.Height - (Control.MousePosition.Y - mouseDownScreenPoint.Y);
-                    UI_Paint(this.CreateGraphics());
+                    using (Graphics g = this.CreateGraphics()) UI_Paint(g);
                 }
                 else
                 {
@@ -610,11 +619,11 @@ namespace MiniWord
                 }
                 if (Control.MouseButtons != MouseButtons.Left && Control.MouseButtons != MouseButtons.Right)
                 {
-                    UI_Paint(this.CreateGraphics());
-                    Menu_Paint(this.CreateGraphics());
+                    using (Graphics g = this.CreateGraphics()) UI_Paint(g);
+                    using (Graphics g = this.CreateGraphics()) Menu_Paint(g);
                 }
             }
-            Menu_Paint(this.CreateGraphics());
+            using (Graphics g = this.CreateGraphics()) Menu_Paint(g);
         }
         /// <summary>
         /// 是否在窗体Title
@@ -682,7 +691,7 @@ namespace MiniWord
                 this.WindowState = FormWindowState.Normal;
                 最大化ToolStripMenuItem.Text = "最大化";
             }
-            UI_Paint(this.CreateGraphics());
+            using (Graphics g = this.CreateGraphics()) UI_Paint(g);
         }
 
         private void 最小化ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -704,6 +713,7 @@ namespace MiniWord
                     string text = this.Text;
                     this.Text = "";
                     this.WindowState = FormWindowState.Maximized;
+                    最大化ToolStripMenuItem.Text = "还原";
                     this.Text = text;
                 }
                 else
@@ -711,6 +721,7 @@ namespace MiniWord
                     string text = this.Text;
                     this.Text = "";
                     this.WindowState = FormWindowState.Normal;
+                    最大化ToolStripMenuItem.Text = "最大化";
                     this.Text = text;
                 }
             }
@@ -896,8 +907,8 @@ namespace MiniWord
 
         private void UIForm_MouseLeave(object sender, EventArgs e)
         {
-            UI_Paint(CreateGraphics());
-            Menu_Paint(this.CreateGraphics());
+            using (Graphics g = CreateGraphics()) UI_Paint(g);
+            using (Graphics g = this.CreateGraphics()) Menu_Paint(g);
             Cursor = Cursors.Default;
         }
         #endregion prop
@@ -940,7 +951,8 @@ namespace MiniWord
                 using (Graphics graphics = Graphics.FromImage(g))
                 {
 
-                    graphics.FillRectangle(new TextureBrush(Properties.Resources.MenuBackGround), 0, 0, g.Width, g.Height);
+                    using (TextureBrush menuBrush = new TextureBrush(Properties.Resources.MenuBackGround))
+                        graphics.FillRectangle(menuBrush, 0, 0, g.Width, g.Height);
 
                     point = new Point(0, 22);
                     size = Properties.Resources.ShowNewWord.Size;
@@ -961,9 +973,10 @@ namespace MiniWord
                         graphics.DrawImage(Properties.Resources.ShowNewWord, point.X, 0);
                     }
 
-                    graphics.FillRectangle(new TextureBrush(Properties.Resources.TextBackGround),
-                        Properties.Resources.AddWord.Width + 5, 0,
-                        g.Width - Properties.Resources.AddWord.Width - Properties.Resources.SearchOn.Width - Properties.Resources.Sound.Width - Properties.Resources.ShowNewWord.Width, g.Height);
+                    using (TextureBrush textBrush = new TextureBrush(Properties.Resources.TextBackGround))
+                        graphics.FillRectangle(textBrush,
+                            Properties.Resources.AddWord.Width + 5, 0,
+                            g.Width - Properties.Resources.AddWord.Width - Properties.Resources.SearchOn.Width - Properties.Resources.Sound.Width - Properties.Resources.ShowNewWord.Width, g.Height);
 
                     point = new Point(g.Width - Properties.Resources.Sound.Width - Properties.Resources.AddWord.Width - Properties.Resources.SearchOn.Width, 22);
                     size = Properties.Resources.SearchOn.Size;
@@ -1035,7 +1048,7 @@ namespace MiniWord
 
         private void UIForm_SizeChanged(object sender, EventArgs e)
         {
-            Menu_Paint(this.CreateGraphics());
+            using (Graphics g = this.CreateGraphics()) Menu_Paint(g);
         }
         #endregion
     }
