@@ -332,24 +332,24 @@ namespace MiniWord
                     leftBrush, 0, this.ImageTopLeft.Height,
                     ImageCenterLeft.Width, Height - ImageTopLeft.Height - ImageBottomLeft.Height);
 
-            TextureBrush textureBrush = new TextureBrush(ImageCenterRight);
-            textureBrush.TranslateTransform(Width - ImageCenterRight.Width, ImageTopRight.Height);
+            TextureBrush rightBrush = new TextureBrush(ImageCenterRight);
+            rightBrush.TranslateTransform(Width - ImageCenterRight.Width, ImageTopRight.Height);
             g.FillRectangle(
-                textureBrush, Width - ImageCenterRight.Width,
+                rightBrush, Width - ImageCenterRight.Width,
                 ImageTopRight.Height, ImageCenterRight.Width, Height - ImageTopRight.Height - ImageBottomRight.Height);
-            textureBrush.Dispose();
+            rightBrush.Dispose();
 
             g.DrawImage(ImageLeftBottom, 0, this.Height - ImageLeftBottom.Height);
             g.DrawImage(ImageBottomLeft, ImageLeftBottom.Width, this.Height - ImageBottomLeft.Height);
 
-            TextureBrush textureBrush2 = new TextureBrush(ImageBottomCenter);
-            textureBrush2.TranslateTransform(ImageLeftBottom.Width + ImageBottomLeft.Width, Height - ImageBottomCenter.Height);
+            TextureBrush bottomBrush = new TextureBrush(ImageBottomCenter);
+            bottomBrush.TranslateTransform(ImageLeftBottom.Width + ImageBottomLeft.Width, Height - ImageBottomCenter.Height);
 
             g.FillRectangle(
-                textureBrush2,
+                bottomBrush,
                 ImageLeftBottom.Width + ImageBottomLeft.Width, Height - ImageBottomCenter.Height,
                 Width - ImageLeftBottom.Width - ImageBottomLeft.Width - ImageBottomRight.Width - ImageRightBottom.Width, ImageBottomCenter.Height);
-            textureBrush2.Dispose();
+            bottomBrush.Dispose();
 
             g.DrawImage(ImageRightBottom, Width - ImageRightBottom.Width, Height - ImageRightBottom.Height);
             g.DrawImage(ImageBottomRight, Width - ImageBottomRight.Width - ImageRightBottom.Width, Height - ImageBottomRight.Height);
@@ -435,16 +435,16 @@ namespace MiniWord
                 }
                 else
                 {
-                    EventHandler handEventHandler = Events[_SystemButtonMenuClick] as EventHandler;
-                    if (handEventHandler != null)
-                        handEventHandler(sender, null);
+                    EventHandler handler = Events[_SystemButtonMenuClick] as EventHandler;
+                    if (handler != null)
+                        handler(sender, null);
                 }
             }
             else if (mouseDown)
             {
-                EventHandler handEventHandler = this.Events[_ReSizeEnd] as EventHandler;
-                if (handEventHandler != null)
-                    handEventHandler(sender, null);
+                EventHandler handler = this.Events[_ReSizeEnd] as EventHandler;
+                if (handler != null)
+                    handler(sender, null);
 
                 mouseDown = false;
             }
@@ -453,36 +453,36 @@ namespace MiniWord
 
             if (PointInRec(mouseDownPoint, r) && PointInRec(p2, r))
             {
-                EventHandler handEventHandler = this.Events[_ShowNewWord] as EventHandler;
-                if (handEventHandler != null)
-                    handEventHandler(sender, null);
+                EventHandler handler = this.Events[_ShowNewWord] as EventHandler;
+                if (handler != null)
+                    handler(sender, null);
             }
 
             r = new Rectangle(Width - BoardWidth - Properties.Resources.AddWord.Width, 22, Properties.Resources.AddWord.Width, Properties.Resources.AddWord.Height);
 
             if (PointInRec(mouseDownPoint, r) && PointInRec(p2, r))
             {
-                EventHandler handEventHandler = this.Events[_AddWord] as EventHandler;
-                if (handEventHandler != null)
-                    handEventHandler(sender, null);
+                EventHandler handler = this.Events[_AddWord] as EventHandler;
+                if (handler != null)
+                    handler(sender, null);
             }
 
             r = new Rectangle(Width - BoardWidth - Properties.Resources.AddWord.Width - Properties.Resources.Sound.Width, 22, Properties.Resources.Sound.Width, Properties.Resources.Sound.Height);
 
             if (PointInRec(mouseDownPoint, r) && PointInRec(p2, r))
             {
-                EventHandler handEventHandler = this.Events[_Sound] as EventHandler;
-                if (handEventHandler != null)
-                    handEventHandler(sender, null);
+                EventHandler handler = this.Events[_Sound] as EventHandler;
+                if (handler != null)
+                    handler(sender, null);
             }
 
             r = new Rectangle(Width - BoardWidth - Properties.Resources.AddWord.Width - Properties.Resources.Sound.Width - Properties.Resources.SearchOn.Width, 22, Properties.Resources.SearchOn.Width, Properties.Resources.SearchOn.Height);
 
             if (PointInRec(mouseDownPoint, r) && PointInRec(p2, r))
             {
-                EventHandler handEventHandler = this.Events[_Search] as EventHandler;
-                if (handEventHandler != null)
-                    handEventHandler(sender, null);
+                EventHandler handler = this.Events[_Search] as EventHandler;
+                if (handler != null)
+                    handler(sender, null);
             }
 
             mouseDownSize = this.Size;
@@ -557,11 +557,11 @@ namespace MiniWord
                 {
                     return;
                 }
-                EventHandler handEventHandler = this.Events[_ReSizeBegin] as EventHandler;
-                if ((handEventHandler != null) && (_firstMove))
+                EventHandler handler = this.Events[_ReSizeBegin] as EventHandler;
+                if ((handler != null) && (_firstMove))
                 {
                     _firstMove = false;
-                    handEventHandler(sender, null);
+                    handler(sender, null);
                 }
 
             }
@@ -940,19 +940,19 @@ namespace MiniWord
             add { Events.AddHandler(_AddWord, value); }
             remove { Events.RemoveHandler(_AddWord, value); }
         }
-        private void Menu_Paint(Graphics e)
+        private void Menu_Paint(Graphics g)
         {
             Point p = this.PointToClient(Control.MousePosition);
             Point point = Point.Empty;
             Size size = Size.Empty;
 
-            using (Bitmap g = new Bitmap(this.Width - 2 * BoardWidth, 28))
+            using (Bitmap menuImage = new Bitmap(this.Width - 2 * BoardWidth, 28))
             {
-                using (Graphics graphics = Graphics.FromImage(g))
+                using (Graphics graphics = Graphics.FromImage(menuImage))
                 {
 
                     using (TextureBrush menuBrush = new TextureBrush(Properties.Resources.MenuBackGround))
-                        graphics.FillRectangle(menuBrush, 0, 0, g.Width, g.Height);
+                        graphics.FillRectangle(menuBrush, 0, 0, menuImage.Width, menuImage.Height);
 
                     point = new Point(0, 22);
                     size = Properties.Resources.ShowNewWord.Size;
@@ -976,28 +976,28 @@ namespace MiniWord
                     using (TextureBrush textBrush = new TextureBrush(Properties.Resources.TextBackGround))
                         graphics.FillRectangle(textBrush,
                             Properties.Resources.AddWord.Width + 5, 0,
-                            g.Width - Properties.Resources.AddWord.Width - Properties.Resources.SearchOn.Width - Properties.Resources.Sound.Width - Properties.Resources.ShowNewWord.Width, g.Height);
+                            menuImage.Width - Properties.Resources.AddWord.Width - Properties.Resources.SearchOn.Width - Properties.Resources.Sound.Width - Properties.Resources.ShowNewWord.Width, menuImage.Height);
 
-                    point = new Point(g.Width - Properties.Resources.Sound.Width - Properties.Resources.AddWord.Width - Properties.Resources.SearchOn.Width, 22);
+                    point = new Point(menuImage.Width - Properties.Resources.Sound.Width - Properties.Resources.AddWord.Width - Properties.Resources.SearchOn.Width, 22);
                     size = Properties.Resources.SearchOn.Size;
                     if (p.X > point.X && p.X < point.X + size.Width && p.Y > point.Y && p.Y < point.Y + size.Height)
                     {
                         if (Control.MouseButtons == MouseButtons.Left)//按下
                         {
-                            graphics.DrawImage(Properties.Resources.SearchDown, g.Width - Properties.Resources.Sound.Width - Properties.Resources.AddWord.Width - Properties.Resources.SearchOn.Width, 0);
+                            graphics.DrawImage(Properties.Resources.SearchDown, menuImage.Width - Properties.Resources.Sound.Width - Properties.Resources.AddWord.Width - Properties.Resources.SearchOn.Width, 0);
                         }
                         else//移入
                         {
-                            graphics.DrawImage(Properties.Resources.SearchOn, g.Width - Properties.Resources.Sound.Width - Properties.Resources.AddWord.Width - Properties.Resources.SearchOn.Width, 0);
+                            graphics.DrawImage(Properties.Resources.SearchOn, menuImage.Width - Properties.Resources.Sound.Width - Properties.Resources.AddWord.Width - Properties.Resources.SearchOn.Width, 0);
                         }
                     }
                     else
                     {
                         //正常
-                        graphics.DrawImage(Properties.Resources.SearchOn, g.Width - Properties.Resources.Sound.Width - Properties.Resources.AddWord.Width - Properties.Resources.SearchOn.Width, 0);
+                        graphics.DrawImage(Properties.Resources.SearchOn, menuImage.Width - Properties.Resources.Sound.Width - Properties.Resources.AddWord.Width - Properties.Resources.SearchOn.Width, 0);
                     }
                     //发音按钮
-                    point = new Point(g.Width - Properties.Resources.AddWord.Width - Properties.Resources.Sound.Width, 22);
+                    point = new Point(menuImage.Width - Properties.Resources.AddWord.Width - Properties.Resources.Sound.Width, 22);
                     size = Properties.Resources.Sound.Size;
                     if (p.X > point.X && p.X < point.X + size.Width && p.Y > point.Y && p.Y < point.Y + size.Height)
                     {
@@ -1016,7 +1016,7 @@ namespace MiniWord
                         graphics.DrawImage(Properties.Resources.Sound, point.X, 0);
                     }
                     //添加单词
-                    point = new Point(g.Width - Properties.Resources.AddWord.Width, 22);
+                    point = new Point(menuImage.Width - Properties.Resources.AddWord.Width, 22);
                     size = Properties.Resources.AddWord.Size;
                     if (p.X > point.X && p.X < point.X + size.Width && p.Y > point.Y && p.Y < point.Y + size.Height)
                     {
@@ -1036,7 +1036,7 @@ namespace MiniWord
                     }
                     graphics.Save();
                 }
-                e.DrawImage(g, BoardWidth, 22);
+                g.DrawImage(menuImage, BoardWidth, 22);
             }
         }
 
