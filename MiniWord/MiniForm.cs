@@ -122,7 +122,7 @@ namespace MiniWord
 		/// <summary>
 		/// offset of shadow of the text
 		/// </summary>
-		public Point ShadowDistancce
+		public Point ShadowDistance
 		{
 			get
 			{
@@ -155,10 +155,10 @@ namespace MiniWord
             this.Size = bmp.Size;
 
             //define blending options
-            byte op = Convert.ToByte(0);//BlendOp
-            byte flags = Convert.ToByte(0);//BlendFlags
-            byte alpha = Convert.ToByte(255);  //SourceConstantAlpha
-            byte format = Convert.ToByte(1);   //AlphaFormat
+            byte op = 0;//BlendOp
+            byte flags = 0;//BlendFlags
+            byte alpha = 255;  //SourceConstantAlpha
+            byte format = 1;   //AlphaFormat
             // Packs the four BLENDFUNCTION bytes in field order. On a little-endian machine { 0,
             // 0, 255, 1 } becomes 0x01FF0000: full constant alpha, with AlphaFormat 1 so the
             // bitmap's own per-pixel alpha is used.
@@ -210,10 +210,10 @@ namespace MiniWord
             this.Size = bmp.Size;
 
             //define blending options
-            byte op = Convert.ToByte(0);//BlendOp
-            byte flags = Convert.ToByte(0);//BlendFlags
-            byte alpha = Convert.ToByte(255);//SourceConstantAlpha
-            byte format = Convert.ToByte(1);//AlphaFormat
+            byte op = 0;//BlendOp
+            byte flags = 0;//BlendFlags
+            byte alpha = 255;//SourceConstantAlpha
+            byte format = 1;//AlphaFormat
 
             int blend = BitConverter.ToInt32(new byte[4] { op, flags, alpha, format }, 0);
 
@@ -261,7 +261,7 @@ namespace MiniWord
 			TextShadow ts=new TextShadow();
 			ts.Radius=3;
             using (Graphics g = this.CreateGraphics())
-                return ts.DrawImage(g, text, TextFont, TextBrush, ShadowDistancce, StringFormat.GenericDefault);
+                return ts.DrawImage(g, text, TextFont, TextBrush, ShadowDistance, StringFormat.GenericDefault);
 		}
 
         bool mouseDown = false;
