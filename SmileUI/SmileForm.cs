@@ -492,21 +492,21 @@ namespace SmileUI
 
 
 
-            using (TextureBrush tl = new TextureBrush(ImageCenterLeft))
-                g.FillRectangle(tl, 0, ImageTopLeft.Height, ImageCenterLeft.Width, this.Height - ImageTopLeft.Height - ImageBottomLeft.Height);
-            TextureBrush tb = (new TextureBrush(ImageCenterRight));
+            using (TextureBrush leftBrush = new TextureBrush(ImageCenterLeft))
+                g.FillRectangle(leftBrush, 0, ImageTopLeft.Height, ImageCenterLeft.Width, this.Height - ImageTopLeft.Height - ImageBottomLeft.Height);
+            TextureBrush rightBrush = new TextureBrush(ImageCenterRight);
             // Moves the texture origin to the strip's top-left corner, so tiling starts at the
             // strip edge rather than at the form origin.
-            tb.TranslateTransform(this.Width - ImageCenterRight.Width, ImageTopRight.Height);
-            g.FillRectangle(tb, this.Width - ImageCenterRight.Width, ImageTopRight.Height, ImageCenterRight.Width, this.Height - ImageTopRight.Height - ImageBottomRight.Height);
-            tb.Dispose();
+            rightBrush.TranslateTransform(this.Width - ImageCenterRight.Width, ImageTopRight.Height);
+            g.FillRectangle(rightBrush, this.Width - ImageCenterRight.Width, ImageTopRight.Height, ImageCenterRight.Width, this.Height - ImageTopRight.Height - ImageBottomRight.Height);
+            rightBrush.Dispose();
             g.DrawImage(ImageLeftBottom, 0, this.Height - ImageLeftBottom.Height);
             g.DrawImage(ImageBottomLeft, ImageLeftBottom.Width, this.Height - ImageBottomLeft.Height);
-            TextureBrush tbrush = new TextureBrush(ImageBottomCenter);
+            TextureBrush bottomBrush = new TextureBrush(ImageBottomCenter);
             // The bottom strip runs between the corner and bottom pieces on both sides.
-            tbrush.TranslateTransform(ImageLeftBottom.Width + ImageBottomLeft.Width, this.Height - ImageBottomCenter.Height);
-            g.FillRectangle(tbrush, ImageLeftBottom.Width + ImageBottomLeft.Width, this.Height - ImageBottomCenter.Height, this.Width - ImageLeftBottom.Width - ImageBottomLeft.Width - ImageBottomRight.Width - ImageRightBottom.Width, ImageBottomCenter.Height);
-            tbrush.Dispose();
+            bottomBrush.TranslateTransform(ImageLeftBottom.Width + ImageBottomLeft.Width, this.Height - ImageBottomCenter.Height);
+            g.FillRectangle(bottomBrush, ImageLeftBottom.Width + ImageBottomLeft.Width, this.Height - ImageBottomCenter.Height, this.Width - ImageLeftBottom.Width - ImageBottomLeft.Width - ImageBottomRight.Width - ImageRightBottom.Width, ImageBottomCenter.Height);
+            bottomBrush.Dispose();
             g.DrawImage(ImageRightBottom, this.Width - ImageRightBottom.Width, this.Height - ImageRightBottom.Height);
             g.DrawImage(ImageBottomRight, this.Width - ImageBottomRight.Width - ImageRightBottom.Width, this.Height - ImageBottomRight.Height);
             // The form's BackColor equals its TransparencyKey, so any pixel left unpainted shows
@@ -607,7 +607,7 @@ namespace SmileUI
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void UIForm_MouseDoubleClick(object sender, MouseEventArgs e)
+        private void SmileForm_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             if (PointInTitle(e.Location) && e.Button == MouseButtons.Left)
             {
@@ -689,11 +689,11 @@ namespace SmileUI
                     {
                         // Min sits left of Max only when Max is shown; otherwise it sits directly
                         // left of Close.
-                        int X = this.Width - this.SystemButtonPossition.X - ImageSystemClose.Width;
+                        int x = this.Width - this.SystemButtonPossition.X - ImageSystemClose.Width;
                         if (MaximizeBox)
-                            X -= ImageSystemMax.Width;
-                        if (point.X > X - ImageSystemMin.Width
-                            && point.X < X
+                            x -= ImageSystemMax.Width;
+                        if (point.X > x - ImageSystemMin.Width
+                            && point.X < x
                             && point.Y > this.SystemButtonPossition.Y
                             && point.Y < this.SystemButtonPossition.Y + ImageSystemMin.Height)
                             return true;
@@ -704,13 +704,13 @@ namespace SmileUI
                     if (MenuBox)
                     {
                         // Menu is leftmost; its right edge steps past every visible button.
-                        int he = this.Width - this.SystemButtonPossition.X - ImageSystemClose.Width;
+                        int x = this.Width - this.SystemButtonPossition.X - ImageSystemClose.Width;
                         if (MaximizeBox)
-                            he -= ImageSystemMax.Width;
+                            x -= ImageSystemMax.Width;
                         if (MinimizeBox)
-                            he -= ImageSystemMin.Width;
-                        if (point.X > he - ImageSystemMenu.Width
-                            && point.X < he
+                            x -= ImageSystemMin.Width;
+                        if (point.X > x - ImageSystemMenu.Width
+                            && point.X < x
                             && point.Y > this.SystemButtonPossition.Y
                             && point.Y < this.SystemButtonPossition.Y + ImageSystemMenu.Height)
                             return true;
@@ -739,21 +739,21 @@ namespace SmileUI
                 case SystemButtons.Min:
                     if (MinimizeBox)
                     {
-                        int X = this.Width - this.SystemButtonPossition.X - ImageSystemClose.Width;
+                        int x = this.Width - this.SystemButtonPossition.X - ImageSystemClose.Width;
                         if (MaximizeBox)
-                            X -= ImageSystemMax.Width;
-                        return new Point(X - ImageSystemMin.Width, this.SystemButtonPossition.Y);
+                            x -= ImageSystemMax.Width;
+                        return new Point(x - ImageSystemMin.Width, this.SystemButtonPossition.Y);
                     }
                     else return Point.Empty;
                 case SystemButtons.Menu:
                     if (MenuBox)
                     {
-                        int he = this.Width - this.SystemButtonPossition.X - ImageSystemClose.Width;
+                        int x = this.Width - this.SystemButtonPossition.X - ImageSystemClose.Width;
                         if (MaximizeBox)
-                            he -= ImageSystemMax.Width;
+                            x -= ImageSystemMax.Width;
                         if (MinimizeBox)
-                            he -= ImageSystemMin.Width;
-                        return new Point(he - ImageSystemMenu.Width, this.SystemButtonPossition.Y);
+                            x -= ImageSystemMin.Width;
+                        return new Point(x - ImageSystemMenu.Width, this.SystemButtonPossition.Y);
                     }
                     else return Point.Empty;
                 default: MessageBox.Show("逻辑出错"); return Point.Empty;

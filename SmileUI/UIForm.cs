@@ -661,25 +661,25 @@ namespace SmileUI
 
             #region 扣住全背景边边角角的地方，然后最上一层一层描材料覆盖在背景和那张纸张上面。
             //控制窗体边界大小,左边，然后从头上第一个像素点开始平铺
-            using (TextureBrush lb = new TextureBrush(ImageCenterLeft))
-                g.FillRectangle(lb,
+            using (TextureBrush leftBrush = new TextureBrush(ImageCenterLeft))
+                g.FillRectangle(leftBrush,
                     0,
                     ImageTopLeft.Height,
                     ImageCenterLeft.Width,
                     this.Height - ImageTopLeft.Height - ImageBottomLeft.Height);
             //平铺右边边界
-            TextureBrush TB = new TextureBrush(ImageCenterRight);
+            TextureBrush rightBrush = new TextureBrush(ImageCenterRight);
             // By default a texture brush tiles from the surface origin. Shifting it to the
             // rectangle's start makes the first tile begin at the right border. For example, a
             // width of 300 and a 4-pixel image start tiling at x 296.
-            TB.TranslateTransform(this.Width - ImageCenterRight.Width, ImageTopRight.Height);
+            rightBrush.TranslateTransform(this.Width - ImageCenterRight.Width, ImageTopRight.Height);
             //填充多边形。
-            g.FillRectangle(TB,
+            g.FillRectangle(rightBrush,
                 this.Width - ImageCenterRight.Width,
                 ImageTopRight.Height,
                 ImageCenterRight.Width,
                 this.Height - ImageTopRight.Height - ImageBottomRight.Height);
-            TB.Dispose();
+            rightBrush.Dispose();
 
 
             //螺丝贴在左下角
@@ -690,17 +690,17 @@ namespace SmileUI
             g.DrawImage(ImageBottomLeft, ImageLeftBottom.Width, this.Height - ImageBottomLeft.Height);
 
             //中心部分贴边框
-            TextureBrush KB = new TextureBrush(ImageBottomCenter);
+            TextureBrush bottomBrush = new TextureBrush(ImageBottomCenter);
             // The tiling is aligned the same way here so the bottom pattern starts at the
             // rectangle's top-left corner rather than at (0, 0). The strip runs between the
             // corner and bottom pieces on both sides.
-            KB.TranslateTransform(ImageLeftBottom.Width + ImageBottomLeft.Width, this.Height - ImageBottomCenter.Height);
-            g.FillRectangle(KB,
+            bottomBrush.TranslateTransform(ImageLeftBottom.Width + ImageBottomLeft.Width, this.Height - ImageBottomCenter.Height);
+            g.FillRectangle(bottomBrush,
                 ImageLeftBottom.Width + ImageBottomLeft.Width, this.Height - ImageBottomCenter.Height,
                 this.Width - ImageLeftBottom.Width - ImageBottomLeft.Width - ImageBottomRight.Width - ImageRightBottom.Width,
                 ImageBottomCenter.Height
                 );
-            KB.Dispose();
+            bottomBrush.Dispose();
             //右下角那个45度底角
             g.DrawImage(ImageRightBottom, this.Width - ImageRightBottom.Width, this.Height - ImageRightBottom.Height);
             g.DrawImage(ImageBottomRight, this.Width - ImageBottomRight.Width - ImageRightBottom.Width, this.Height - ImageBottomRight.Height);
