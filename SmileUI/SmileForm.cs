@@ -928,7 +928,7 @@ namespace SmileUI
                     foreach (Control control in Controls)
                         if (control.GetType() == typeof(DataGridView))
                         {
-                            ((DataGridView)control).Invalidate();
+                            control.Invalidate();
                         }
                 }
             }

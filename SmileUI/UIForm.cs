@@ -963,7 +963,7 @@ namespace SmileUI
                     {
                         if (ctr.GetType() == typeof(DataGridView))
                         {
-                            ((DataGridView)ctr).Invalidate();
+                            ctr.Invalidate();
                         }
                     }
                 }
