@@ -41,6 +41,7 @@ namespace SmileUI
             this.Text = "SmileForm";
             this.TransparencyKey = System.Drawing.Color.FromArgb(((int)(((byte)(191)))), ((int)(((byte)(71)))), ((int)(((byte)(191)))));
             this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.SmileForm_MouseUp);
+            this.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.SmileForm_MouseDoubleClick);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.SmileForm_Paint);
             this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.SmileForm_MouseDown);
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.SmileForm_MouseMove);

@@ -305,6 +305,10 @@ namespace Tests
 
                 Drag(f, 100, 15, 40, 30);
                 Assert.Equal(new Point(start.X + 40, start.Y + 30), f.Location);
+                Mouse(f, "MouseDoubleClick", 100, 12);
+                Assert.Equal(FormWindowState.Maximized, f.WindowState);
+                Mouse(f, "MouseDoubleClick", 100, 12);
+                Assert.Equal(FormWindowState.Normal, f.WindowState);
 
                 int begins = 0, ends = 0;
                 f.ReSizeBegin += delegate { begins++; };
